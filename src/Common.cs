@@ -159,10 +159,10 @@ namespace OnsenV4
                 var streaming_url = it.streaming_url;
                 var content_title = it.title; // 表示名と限らないので"Content_title"
                 var poster_image_url = it.poster_image_url;
-                var media_type = OnsenEnum.MediaType.Audio;
+                var media_type = OnsenEnum.MediaType.Sound;
                 if (it.movie)
                 {
-                    media_type = OnsenEnum.MediaType.Video; // video or audio
+                    media_type = OnsenEnum.MediaType.Movie; // video or audio
                 }
                 var delivery_date = GetDateTime(EventNotifyAddLog, it.delivery_date, title, category);
 

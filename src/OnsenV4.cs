@@ -259,6 +259,8 @@ namespace OnsenV4
         [STAThread]
         static void Main()
         {
+            SetProcessDpiAwarenessContext();
+
             // Runs before any form is created, so the browser emulation setting is in place for
             // this process.
             IESetting();
