@@ -480,6 +480,7 @@ namespace OnsenV4
                 this.BeginInvoke((Action)(() =>
                 {
                     this.btnSave.Enabled = true;
+                    this.RefreshList();
                     this.AddLog("保存処理が終了しました");
                 }));
             });
