@@ -385,29 +385,37 @@ namespace OnsenV4
                 this.listView1.Items.Add(lvi);
             }
 
-            if (RegistryConfig.ListAutoResize)
-            {
-                // 番組名以外の列を文字に合わせる
-                foreach (ColumnHeader col in this.listView1.Columns)
-                {
-                    if (col.Text == "番組名")
-                    {
-                        continue;
-                    }
-                    int width = TextRenderer.MeasureText(col.Text, this.listView1.Font).Width;
-                    foreach (ListViewItem lvi in this.listView1.Items)
-                    {
-                        width = Math.Max(width, TextRenderer.MeasureText(lvi.SubItems[col.Index].Text, this.listView1.Font).Width);
-                    }
-                    col.Width = width + 16;
-                }
-            }
+            this.AutoResizeColumns();
             this.listView1.EndUpdate();
             this.m_bUpdating = false;
 
             if (RegistryConfig.ShowThumbs)
             {
                 this.LoadThumbs(items.Select(x => x.画像URL).Where(url => !string.IsNullOrEmpty(url) && this.m_thumbRequested.Add(url)).Distinct().ToList());
+            }
+        }
+
+        /// <summary>
+        /// ListAutoResize のとき、番組名以外の列を文字に合わせる。
+        /// </summary>
+        private void AutoResizeColumns()
+        {
+            if (!RegistryConfig.ListAutoResize)
+            {
+                return;
+            }
+            foreach (ColumnHeader col in this.listView1.Columns)
+            {
+                if (col.Text == "番組名")
+                {
+                    continue;
+                }
+                int width = TextRenderer.MeasureText(col.Text, this.listView1.Font).Width;
+                foreach (ListViewItem lvi in this.listView1.Items)
+                {
+                    width = Math.Max(width, TextRenderer.MeasureText(lvi.SubItems[col.Index].Text, this.listView1.Font).Width);
+                }
+                col.Width = width + 16;
             }
         }
 
@@ -480,7 +488,7 @@ namespace OnsenV4
                 this.BeginInvoke((Action)(() =>
                 {
                     this.btnSave.Enabled = true;
-                    this.RefreshList();
+                    this.AutoResizeColumns();
                     this.AddLog("保存処理が終了しました");
                 }));
             });
