@@ -40,6 +40,25 @@ namespace OnsenV4.Tests
         }
 
         [Fact]
+        public void BrowserFollowsTheFetchModeAfterTheSettingsClose()
+        {
+            RegistryConfig.Load();
+            RegistryConfig.ExtractMode = 0;
+            using (var form = new MainForm())
+            {
+                var panel = TestPage.Field<Panel>(form, "pnlBrowser");
+                form.Show();
+                Assert.True(panel.Visible);
+                Assert.IsType<WebBrowser>(panel.Controls.Cast<Control>().Single());
+
+                RegistryConfig.ExtractMode = 1;
+                TestPage.Call(form, "ApplySettings");
+                Assert.False(panel.Visible);
+                Assert.Empty(panel.Controls);
+            }
+        }
+
+        [Fact]
         public void LanesFilterByLaneAndWeekdaysByCategory()
         {
             var list = TestPage.Fetch(TestPage.Html(new[] { A, B }, new[] { B }), new List<string>(), out var dic);
