@@ -391,14 +391,10 @@ namespace OnsenV4
 
             cdf.Show(this);
 
-            // The test uses the window's position as just shown, before it is moved. If its corner
-            // lies on a screen, it is placed flush against this form's right edge; otherwise it is
-            // placed at this form's top-left.
-            if (this.IsOnScreen(cdf))
-            {
-                cdf.Location = new Point(this.Location.X + this.Width, this.Location.Y);
-            }
-            else
+            // It is placed flush against this form's right edge. If its corner then lies on no
+            // screen, it is placed at this form's top-left instead.
+            cdf.Location = new Point(this.Location.X + this.Width, this.Location.Y);
+            if (!this.IsOnScreen(cdf))
             {
                 cdf.Location = this.Location;
             }
@@ -421,9 +417,10 @@ namespace OnsenV4
 
         private void btnIEConfig_Click(object sender, EventArgs e)
         {
-            IEConfig ieconf = new IEConfig();
-
-            ieconf.ShowDialog();
+            using (IEConfig ieconf = new IEConfig())
+            {
+                ieconf.ShowDialog();
+            }
         }
 
         /// <summary>

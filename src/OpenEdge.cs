@@ -99,6 +99,7 @@ namespace OnsenV4
                 // Modal, so the method blocks until the download form closes. Anything other than
                 // OK counts as failure.
                 DialogResult ret = form.ShowDialog();
+                form.Dispose();
 
                 if (ret != DialogResult.OK)
                 {
@@ -120,10 +121,12 @@ namespace OnsenV4
             try
             {
                 // ダウンロード形式成功のためインストールを起動する
-                System.Diagnostics.Process install = Process.Start(Application.StartupPath + @"\temp\WebView2Runtime.exe");
-                // Blocks the UI thread until the installer exits. The method returns true even if
-                // the installer exits with an error code.
-                install.WaitForExit();
+                using (System.Diagnostics.Process install = Process.Start(Application.StartupPath + @"\temp\WebView2Runtime.exe"))
+                {
+                    // Blocks the UI thread until the installer exits. The method returns true even if
+                    // the installer exits with an error code.
+                    install.WaitForExit();
+                }
             }
             catch (Exception err)
             {
@@ -147,7 +150,12 @@ namespace OnsenV4
             // Must be set before Source is assigned, because assigning Source starts environment
             // creation with these properties.
             this.webview.CreationProperties.UserDataFolder = WEBVIEW2_USER_DATA_PATH;
-            this.webview.Source = new Uri("javascript:window.open('https://www.onsen.ag/');");
+            this.webview.Source = new Uri("https://www.onsen.ag/");
+            // The control starts only once it has a window; the user closes it with × after logging in.
+            this.webview.Dock = DockStyle.Fill;
+            Form form = new Form() { Text = "onsen.ag", Size = new System.Drawing.Size(1024, 768) };
+            form.Controls.Add(this.webview);
+            form.Show();
         }
     }
 }

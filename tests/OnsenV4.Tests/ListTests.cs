@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
+using Microsoft.Web.WebView2.WinForms;
 using Xunit;
 
 namespace OnsenV4.Tests
@@ -55,6 +56,17 @@ namespace OnsenV4.Tests
                 TestPage.Call(form, "ApplySettings");
                 Assert.False(panel.Visible);
                 Assert.Empty(panel.Controls);
+            }
+        }
+
+        [Fact]
+        public void EdgeLoginOpensTheSiteInAShownWindow()
+        {
+            new OpenEdge();
+            using (var form = Application.OpenForms.Cast<Form>().Single(f => f.Controls.OfType<WebView2>().Any()))
+            {
+                Assert.True(form.Visible);
+                Assert.Equal("https://www.onsen.ag/", form.Controls.OfType<WebView2>().Single().Source.AbsoluteUri);
             }
         }
 
