@@ -47,10 +47,10 @@ namespace OnsenV4
 
             //番組レーンごとに分ける
 
-            var newBusiness = new List<ProgramItem>();
+            var newPrograms = new List<ProgramItem>();
             var premium = new List<ProgramItem>();
             var ranking = new List<ProgramItem>();
-            var other = new List<ProgramItem>();
+            var animeGame = new List<ProgramItem>();
             // 7 が新番組
             // 8 が PREMIUM
             // 9 がランキング
@@ -84,34 +84,34 @@ namespace OnsenV4
             var onsenJson7 = ToObject<List<OnsenJson.OnsenProgram>>(jsJson7);
             foreach (var item in onsenJson7)
             {
-                AddProgramDataList2(EventNotifyAddLog, ref dicProgramItem, ref newBusiness, item);
+                AddLaneProgramDataList(EventNotifyAddLog, ref dicProgramItem, ref newPrograms, item);
             }
 
             var jsJson8 = sendJS("window.JSON.stringify(window.__NUXT__.state.programs[\"programs\"][8]);");
             var onsenJson8 = ToObject<List<OnsenJson.OnsenProgram>>(jsJson8);
             foreach (var item in onsenJson8)
             {
-                AddProgramDataList2(EventNotifyAddLog, ref dicProgramItem, ref premium, item);
+                AddLaneProgramDataList(EventNotifyAddLog, ref dicProgramItem, ref premium, item);
             }
 
             var jsJson9 = sendJS("window.JSON.stringify(window.__NUXT__.state.programs[\"programs\"][9]);");
             var onsenJson9 = ToObject<List<OnsenJson.OnsenProgram>>(jsJson9);
             foreach (var item in onsenJson9)
             {
-                AddProgramDataList2(EventNotifyAddLog, ref dicProgramItem, ref ranking, item);
+                AddLaneProgramDataList(EventNotifyAddLog, ref dicProgramItem, ref ranking, item);
             }
 
             var jsJson10 = sendJS("window.JSON.stringify(window.__NUXT__.state.programs[\"programs\"][10]);");
             var onsenJson10 = ToObject<List<OnsenJson.OnsenProgram>>(jsJson10);
             foreach (var item in onsenJson10)
             {
-                AddProgramDataList2(EventNotifyAddLog, ref dicProgramItem, ref other, item);
+                AddLaneProgramDataList(EventNotifyAddLog, ref dicProgramItem, ref animeGame, item);
             }
 
-            categoryDic.Add("新番組", newBusiness);
+            categoryDic.Add("新番組", newPrograms);
             categoryDic.Add("PREMIUM", premium);
             categoryDic.Add("ランキング", ranking);
-            categoryDic.Add("アニメ・ゲーム", other);
+            categoryDic.Add("アニメ・ゲーム", animeGame);
             // The irregular-delivery lane is always added, but nothing in this method ever fills
             // it.
             categoryDic.Add("不定期配信", new List<ProgramItem>());
@@ -158,15 +158,12 @@ namespace OnsenV4
             {
                 var streaming_url = it.streaming_url;
                 var content_title = it.title; // 表示名と限らないので"Content_title"
-                var poster_image_url = it.poster_image_url;
                 var media_type = OnsenEnum.MediaType.Sound;
                 if (it.movie)
                 {
                     media_type = OnsenEnum.MediaType.Movie; // video or audio
                 }
                 var delivery_date = GetDateTime(EventNotifyAddLog, it.delivery_date, title, category);
-
-                var is_premium = it.premium;
 
                 var guests = new List<string>();
                 foreach (var gt in it.guests)
@@ -181,10 +178,10 @@ namespace OnsenV4
                     prgmItem.カテゴリー = category;
                     prgmItem.ストリーミングURL = streaming_url.Trim();
                     prgmItem.話数 = content_title;
-                    prgmItem.画像URL = poster_image_url;
+                    prgmItem.画像URL = it.poster_image_url;
                     prgmItem.メディア種別 = media_type;
                     prgmItem.更新日 = delivery_date;
-                    prgmItem.プレミアム = is_premium;
+                    prgmItem.プレミアム = it.premium;
                     // Each item gets its own copy of the cast list, because the same performers
                     // list is shared by every content of the program.
                     prgmItem.出演者 = new List<string>(parformers);
@@ -199,8 +196,7 @@ namespace OnsenV4
 
         private static void AddProgramDataList(NotifyAddLog EventNotifyAddLog, ref List<ProgramItem> programList, OnsenJson.OnsenProgram item)
         {
-            List<ProgramItem> tempList = AddProgramData(EventNotifyAddLog, item);
-            programList.AddRange(tempList);
+            programList.AddRange(AddProgramData(EventNotifyAddLog, item));
         }
 
 
@@ -208,10 +204,9 @@ namespace OnsenV4
         /// The lane list receives the instance already stored in the master list, not the newly
         /// built one, so both collections refer to the same object.
         /// </summary>
-        private static void AddProgramDataList2(NotifyAddLog EventNotifyAddLog, ref Dictionary<ProgramItem, ProgramItem> dicProgramItem, ref List<ProgramItem> programList, OnsenJson.OnsenProgram item)
+        private static void AddLaneProgramDataList(NotifyAddLog EventNotifyAddLog, ref Dictionary<ProgramItem, ProgramItem> dicProgramItem, ref List<ProgramItem> programList, OnsenJson.OnsenProgram item)
         {
-            var tempList = AddProgramData(EventNotifyAddLog, item);
-            foreach (var value in tempList)
+            foreach (var value in AddProgramData(EventNotifyAddLog, item))
             {
                 ProgramItem it;
                 if (dicProgramItem.TryGetValue(value, out it))
