@@ -231,7 +231,7 @@ namespace OnsenV4
 
             // The stored integer size is converted to float. A name Windows does not know falls
             // back to whatever substitute font GDI+ chooses.
-            this.fontDialog1.Font = new System.Drawing.Font(RegistryConfig.ListFontName, (float)RegistryConfig.ListFontSize);
+            this.fontDialog1.Font = new System.Drawing.Font(RegistryConfig.ListFontName, RegistryConfig.ListFontSize);
             this.chkAutoResize_Without_Program.Checked = RegistryConfig.ListAutoResize;
             this.chkCreateFolder.Checked = RegistryConfig.CreateFolder;
 

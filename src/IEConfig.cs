@@ -77,7 +77,7 @@ namespace OnsenV4
 		{
 			try
 			{
-				var ie = (IWebBrowser2)(InternetExplorer)Microsoft.VisualBasic.Interaction.CreateObject("InternetExplorer.Application");
+				var ie = (IWebBrowser2)Microsoft.VisualBasic.Interaction.CreateObject("InternetExplorer.Application");
 				ie.Visible = true;
 				string url = "https://www.onsen.ag/";
 				// Missing.Value leaves the optional COM arguments unset.
@@ -178,7 +178,7 @@ namespace OnsenV4
 			base.PerformLayout();
 		}
 
-		private static string strCopySource = Application.StartupPath + @"\IE11OnsenPatch.css";
+		private static string strCopySource = Application.StartupPath + @"\" + IE_ONSEN_PATCH;
 
 		private static string strCopyDistinationFolder = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\HinekureSoft\OnsenV4";
 
@@ -187,11 +187,11 @@ namespace OnsenV4
 		/// order; moved above it, the folder would still be null and the path would collapse to
 		/// "\IE11OnsenPatch.css".
 		/// </summary>
-		private static string strCopyDistination = strCopyDistinationFolder + @"\IE11OnsenPatch.css";
+		private static string strCopyDistination = strCopyDistinationFolder + @"\" + IE_ONSEN_PATCH;
 
 		private const string REG_KEY = @"HKEY_CURRENT_USER\Software\Microsoft\Internet Explorer\Styles";
 
-		private const string IE_ONSEN_PACTH = "IE11OnsenPatch.css";
+		private const string IE_ONSEN_PATCH = "IE11OnsenPatch.css";
 
 		private IContainer components;
 
