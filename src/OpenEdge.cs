@@ -94,12 +94,14 @@ namespace OnsenV4
                     File.Delete(Application.StartupPath + @"\temp\WebView2Runtime.exe");
                 }
 
-                DownloadForm form = new DownloadForm();
-                form.SetPath("Microsoft Edge (Chromium) WebView2 ランタイムのダウンロードを行っています...", Application.StartupPath + @"\temp\WebView2Runtime.exe", EDGE2_WEBVIEW2_RUNTIME_URL);
-                // Modal, so the method blocks until the download form closes. Anything other than
-                // OK counts as failure.
-                DialogResult ret = form.ShowDialog();
-                form.Dispose();
+                DialogResult ret;
+                using (DownloadForm form = new DownloadForm())
+                {
+                    form.SetPath("Microsoft Edge (Chromium) WebView2 ランタイムのダウンロードを行っています...", Application.StartupPath + @"\temp\WebView2Runtime.exe", EDGE2_WEBVIEW2_RUNTIME_URL);
+                    // Modal, so the method blocks until the download form closes. Anything other than
+                    // OK counts as failure.
+                    ret = form.ShowDialog();
+                }
 
                 if (ret != DialogResult.OK)
                 {
