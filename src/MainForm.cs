@@ -21,7 +21,7 @@ namespace OnsenV4
 {
     public partial class MainForm : Form
     {
-        private const string ONSEN_URL = "https://www.onsen.ag/";
+        internal const string ONSEN_URL = "https://www.onsen.ag/";
 
         /// <summary>
         /// 一覧の列。ProgramItem のプロパティ名をそのまま見出しにする。

@@ -152,7 +152,7 @@ namespace OnsenV4
             // Must be set before Source is assigned, because assigning Source starts environment
             // creation with these properties.
             this.webview.CreationProperties.UserDataFolder = WEBVIEW2_USER_DATA_PATH;
-            this.webview.Source = new Uri("https://www.onsen.ag/");
+            this.webview.Source = new Uri(MainForm.ONSEN_URL);
             // The control starts only once it has a window; the user closes it with × after logging in.
             this.webview.Dock = DockStyle.Fill;
             Form form = new Form() { Text = "onsen.ag", Size = new System.Drawing.Size(1024, 768) };
